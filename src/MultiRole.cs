@@ -1,0 +1,87 @@
+using UnityEngine;
+
+/// <summary>
+/// Reports horizontal swipes by summing movement deltas while the primary button is held.
+/// </summary>
+public class MultiRole : MonoBehaviour
+{
+	Vector4 Previous, Current, Mag;
+
+	void Start()
+	{
+		// Lets mouse input raise the same touch events, so swipes can be tried without a touch
+		// screen.
+		TouchHandler.stimulateMouseTouches = true;
+
+		TouchHandler.SharedHandler().onTouchesBegin += Begin4;
+		TouchHandler.SharedHandler().onTouchesEnded += Ended4;
+		TouchHandler.SharedHandler().onTouchesCancelled += Cancelled4;
+		TouchHandler.SharedHandler().onTouchesMoved += Moved4;
+		TouchHandler.SharedHandler().onTouchesStationary += Stationary4;
+	}
+
+	void Update()
+	{
+		
+	}
+
+	void Begin4(int fid, Vector2 pos)
+	{
+		// Any begin, end, cancel or pause of a touch clears the summed distance, so a swipe must
+		// be one unbroken drag.
+		Mag = Vector2.zero;
+	}
+
+	void Ended4(int fid, Vector2 pos)
+	{
+		Mag = Vector2.zero;
+
+	}
+
+	void Cancelled4(int fid, Vector2 pos)
+	{
+
+		Mag = Vector2.zero;
+	}
+
+	void Moved4(int fid, Vector2 pos)
+	{
+
+		if (Input.GetButton("Fire1"))
+		{
+			Current = pos;
+			// A swipe is reported once the total exceeds 30 pixels and the latest step keeps the
+			// same direction.
+			if (Current.x > Previous.x && Mag.x > 30)
+			{
+				print("right");
+			}
+			if (Current.x < Previous.x && Mag.x < -30)
+			{
+				print("left");
+			}
+			Mag += (Current - Previous);
+			Previous = Current;
+
+		}
+	}
+
+	void Stationary4(int fid, Vector2 pos)
+	{
+		
+		Mag = Vector2.zero;
+	}
+
+	/// <summary>
+	/// Handlers are removed so the shared handler keeps no references to a destroyed object.
+	/// </summary>
+	void OnDestroy()
+	{
+		TouchHandler.SharedHandler().onTouchesBegin -= Begin4;
+		TouchHandler.SharedHandler().onTouchesEnded -= Ended4;
+		TouchHandler.SharedHandler().onTouchesCancelled -= Cancelled4;
+		TouchHandler.SharedHandler().onTouchesMoved -= Moved4;
+		TouchHandler.SharedHandler().onTouchesStationary -= Stationary4;
+
+	}
+}
