@@ -52,7 +52,7 @@ public class Mission : MonoBehaviour
 	{
 
 		asyncvar = Application.LoadLevelAsync(PlayerPrefs.GetString("level", string.Empty));
-		Lod();
+		StartCoroutine(Lod());
 	}
 
 

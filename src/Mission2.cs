@@ -20,6 +20,7 @@ public class Mission2 : MonoBehaviour
 	{
 		loadingbar.SetActive(false);
 		fillbar.fillAmount = 0;
+		StartCoroutine(TypeText());
 	}
 	
 	// Update is called once per frame
@@ -93,7 +94,7 @@ public class Mission2 : MonoBehaviour
 			// With no stored level the name is empty, the same as what GetString returns when the
 			// key is missing.
 			asyncvar = Application.LoadLevelAsync(PlayerPrefs.GetString("level", string.Empty));
-			Lod();
+			StartCoroutine(Lod());
 			chk1 = true;
 		}
 	}

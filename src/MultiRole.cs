@@ -30,6 +30,8 @@ public class MultiRole : MonoBehaviour
 		// Any begin, end, cancel or pause of a touch clears the summed distance, so a swipe must
 		// be one unbroken drag.
 		Mag = Vector2.zero;
+		// A new touch starts from where it begins.
+		Previous = pos;
 	}
 
 	void Ended4(int fid, Vector2 pos)
