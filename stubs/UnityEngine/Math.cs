@@ -45,6 +45,7 @@ namespace UnityEngine
 	{
 		public Vector3 eulerAngles;
 		public static Quaternion Euler(Vector3 angles) => new Quaternion { eulerAngles = angles };
+		public override string ToString() => eulerAngles.ToString();
 
 		// Rolls about z, then pitches about x, then turns about y, as the engine applies Euler angles.
 		public static Vector3 operator *(Quaternion q, Vector3 v)
