@@ -37,14 +37,13 @@ public class MissionNew : MonoBehaviour
 			Locker.SetActive(false);
 			Tracker.GetComponent<SmoothFollow2D1>().target = GameObject.Find("2").transform;
 			Play.image.sprite = Unlocked;
-			// Lock2 is cleared only in this branch, while later branches clear level3Lock and the
-			// higher locks.
 			Lock2.SetActive(false);
 			print("Lock");
 		}
 		else if (PlayerPrefs.GetInt("UnLockedLevel", 1) == 3)
 		{
 			temp = "3";
+			Lock2.SetActive(false);
 			level3Lock.SetActive(false);
 			Locker.SetActive(false);
 			Tracker.GetComponent<SmoothFollow2D1>().target = GameObject.Find("3").transform;
@@ -53,6 +52,7 @@ public class MissionNew : MonoBehaviour
 		else if (PlayerPrefs.GetInt("UnLockedLevel", 1) == 4)
 		{
 			temp = "4";
+			Lock2.SetActive(false);
 			level3Lock.SetActive(false);
 			Locker.SetActive(false);
 			level4Lock.SetActive(false);
@@ -62,6 +62,7 @@ public class MissionNew : MonoBehaviour
 		else if (PlayerPrefs.GetInt("UnLockedLevel", 1) == 5)
 		{
 			temp = "5";
+			Lock2.SetActive(false);
 			level3Lock.SetActive(false);
 			Locker.SetActive(false);
 			level4Lock.SetActive(false);
@@ -72,6 +73,7 @@ public class MissionNew : MonoBehaviour
 		else if (PlayerPrefs.GetInt("UnLockedLevel", 1) == 6)
 		{
 			temp = "6";
+			Lock2.SetActive(false);
 			level3Lock.SetActive(false);
 			Locker.SetActive(false);
 			level4Lock.SetActive(false);
@@ -83,6 +85,7 @@ public class MissionNew : MonoBehaviour
 		else if (PlayerPrefs.GetInt("UnLockedLevel", 1) == 7)
 		{
 			temp = "7";
+			Lock2.SetActive(false);
 			level3Lock.SetActive(false);
 			Locker.SetActive(false);
 			level4Lock.SetActive(false);
@@ -95,6 +98,7 @@ public class MissionNew : MonoBehaviour
 		else if (PlayerPrefs.GetInt("UnLockedLevel", 1) == 8)
 		{
 			temp = "8";
+			Lock2.SetActive(false);
 			level3Lock.SetActive(false);
 			Locker.SetActive(false);
 			level4Lock.SetActive(false);
@@ -105,9 +109,10 @@ public class MissionNew : MonoBehaviour
 			Tracker.GetComponent<SmoothFollow2D1>().target = GameObject.Find("8").transform;
 			Play.image.sprite = Unlocked;
 		}
-		else if (PlayerPrefs.GetInt("UnLockedLevel", 1) == 9)
+		else if (PlayerPrefs.GetInt("UnLockedLevel", 1) >= 9)
 		{
 			temp = "9";
+			Lock2.SetActive(false);
 			level3Lock.SetActive(false);
 			Locker.SetActive(false);
 			level4Lock.SetActive(false);

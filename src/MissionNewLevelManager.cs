@@ -24,8 +24,6 @@ public class MissionNewLevelManager : MonoBehaviour
 	void Start()
 	{
 		print("//MissionNewLevelManagerScript");
-		// Progress is set to 6 before it is read, so the branches below always take the last case.
-		PlayerPrefs.SetInt("UnLockedLevel", 6);
 		Pointer = GameObject.Find("Pointer");
 		Tracker = GameObject.Find("Tracker");
 
@@ -105,7 +103,7 @@ public class MissionNewLevelManager : MonoBehaviour
 			levAnim5.SetActive(true);
 			levAnim6.SetActive(false);
 		}
-		else if (PlayerPrefs.GetInt("UnLockedLevel", 1) == 6)
+		else if (PlayerPrefs.GetInt("UnLockedLevel", 1) >= 6)
 		{
 			level2Lock.SetActive(false);
 			level3Lock.SetActive(false);
@@ -147,8 +145,7 @@ public class MissionNewLevelManager : MonoBehaviour
 		// Both the pointer and the camera tracker move to the tapped marker.
 		Pointer.GetComponent<SmoothFollow2D1>().target = gameObject.transform;
 		Tracker.GetComponent<SmoothFollow2D1>().target = gameObject.transform;
-		// Only missions 1 to 5 can show as unlocked; "6" or any other name falls to the locked
-		// sprite.
+		// A mission shows as unlocked once saved progress reaches its number; mission 1 always.
 		if (temp == "1")
 		{
 			Play.image.sprite = Unlocked;
@@ -174,6 +171,12 @@ public class MissionNewLevelManager : MonoBehaviour
 
 		}
 		else if ((temp == "5") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 5)
+		{
+			Play.image.sprite = Unlocked;
+			LockIM.SetActive(false);
+
+		}
+		else if ((temp == "6") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 6)
 		{
 			Play.image.sprite = Unlocked;
 			LockIM.SetActive(false);
@@ -215,6 +218,11 @@ public class MissionNewLevelManager : MonoBehaviour
 		else if ((temp == "5") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 5)
 		{
 			PlayerPrefs.SetString("level", "Scene5d");
+			Application.LoadLevel("mission2");
+		}
+		else if ((temp == "6") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 6)
+		{
+			PlayerPrefs.SetString("level", "Scene5d 2");
 			Application.LoadLevel("mission2");
 		}
 		else

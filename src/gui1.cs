@@ -221,7 +221,7 @@ public class gui1 : MonoBehaviour {
 				PlayerPrefs.SetFloat ("star9", gameObject.GetComponent<Timer> ().RemainingTime / gameObject.GetComponent<Timer> ().gameTime);
 			}
 		} 
-		else if (GameObject.FindGameObjectWithTag ("Player") == null && GameObject.FindGameObjectWithTag ("Player") == null) 
+		else if (GameObject.FindGameObjectWithTag ("Player") == null && GameObject.FindGameObjectWithTag ("Player") == null && !MComp) 
 		{
 			MFail = true;
 

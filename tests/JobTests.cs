@@ -34,7 +34,7 @@ public class JobTests
 	public void NineMissionMap()
 	{
 		Run("pref UnLockedLevel 3", "load MissionsNew");
-		Assert.False(Go("Locker").activeSelf || Go("level3Lock").activeSelf);
+		Assert.False(Go("Locker").activeSelf || Go("level3Lock").activeSelf || Go("Lock2").activeSelf);
 		Assert.True(Go("level4Lock").activeSelf);
 		Assert.Equal(Go("3").transform, Of<SmoothFollow2D1>("Tracker").target);
 		Run("click 2", "wait 1.9");
@@ -46,16 +46,27 @@ public class JobTests
 		Assert.Equal("MissionsNew", Scene);
 		Run("key Escape");
 		Assert.Equal("store", Scene);
+		Run("pref UnLockedLevel 10", "load MissionsNew");
+		Assert.False(Go("Lock2").activeSelf || Go("level9Lock").activeSelf);
 	}
 
 	[Fact]
 	public void SixMissionMap()
 	{
-		Run("load MissionsNew6");
-		Assert.Equal(new[] { "levAnim6" }, Engine.objects.Where(g => g.activeSelf && g.name.StartsWith("lev")).Select(g => g.name));
-		Run("click 6");
+		Run("pref UnLockedLevel 3", "load MissionsNew6");
+		Assert.Equal(3, PlayerPrefs.GetInt("UnLockedLevel"));
+		Assert.Equal(new[] { "level4Lock", "level5Lock", "level6Lock", "levAnim3" }, Engine.objects.Where(g => g.activeSelf && g.name.StartsWith("lev")).Select(g => g.name));
+		Run("click 4");
 		Assert.True(Go("LockIM").activeSelf);
 		Assert.Equal("Locked", Of<Image>("Play").sprite.name);
+		Run("wait 2.1");
+		Assert.Equal("MissionsNew6", Scene);
+		Run("pref UnLockedLevel 7", "load MissionsNew6");
+		Assert.Equal(new[] { "levAnim6" }, Engine.objects.Where(g => g.activeSelf && g.name.StartsWith("lev")).Select(g => g.name));
+		Run("click 6");
+		Assert.False(Go("LockIM").activeSelf);
+		Run("wait 2.1");
+		Assert.Equal(("mission2", "Scene5d 2"), (Scene, PlayerPrefs.GetString("level")));
 		Run("load MissionsNew6", "click 4", "wait 2.1");
 		Assert.Equal(("mission2", "Scene3d 2"), (Scene, PlayerPrefs.GetString("level")));
 		Run("load MissionsNew6", "pref remove_ads 1", "key Escape");
@@ -107,12 +118,14 @@ public class JobTests
 		Assert.Equal(4, PlayerPrefs.GetInt("UnLockedLevel"));
 		Assert.Equal(timer.RemainingTime / timer.gameTime, PlayerPrefs.GetFloat("star3"), 2);
 		Assert.False(Go("MC").activeSelf);
+		Run("destroy Player");
 		Run("wait 4");
 		Assert.True(Go("MC").activeSelf);
 		Assert.Contains("sound: missionComplete", output.ToString());
 		Assert.Equal(1, Time.timeScale);
 		Run("wait 1.5");
 		Assert.Equal(0, Time.timeScale);
+		Assert.False(gui1.MFail || Go("MF").activeSelf);
 		Run("pref UnLockedLevel 5", "load Scene1d 1", "destroy Enemy1", "destroy Enemy2", "wait 0.1");
 		Assert.True(Go("MC").activeSelf);
 		Assert.Equal(5, PlayerPrefs.GetInt("UnLockedLevel"));
