@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Drives the in-flight HUD and decides mission success or failure; the flag field makes each
+/// Drives the in-flight HUD and decides mission success or failure; outcomeDecided makes each
 /// outcome fire only once per scene load.
 /// </summary>
 public class gui1 : MonoBehaviour {
@@ -19,7 +19,7 @@ public class gui1 : MonoBehaviour {
 	public static bool p;
 	public GameObject PauseMenu;
 	public GameObject TopBar;
-	bool flag;
+	bool outcomeDecided;
 
 	/// <summary>
 	/// Static outcome flags, also reset in Start so a replay does not inherit the previous result.
@@ -30,8 +30,8 @@ public class gui1 : MonoBehaviour {
 	public GameObject GMissileBundle, MissileBundle, BoostBundle;
 	public int guidedMissileNum;
 	public Animator Filler;
-	float t;
-	bool chk, chk2, Pchk;
+	float lastGuidedFire;
+	bool failScheduled, oneRemainingScheduled, pauseSettled;
 
     public GameObject finalCam,Crshr;
     public GameObject Player;
@@ -57,7 +57,7 @@ public class gui1 : MonoBehaviour {
 
 		p = false;
 
-		t = Time.time;
+		lastGuidedFire = Time.time;
 
 		GuidedMissile = GameObject.FindGameObjectWithTag ("guided").GetComponent<WeaponLauncher> ();
 		// Saved stock plus the per-level allowance set in the inspector.
@@ -92,18 +92,17 @@ public class gui1 : MonoBehaviour {
 		}
 
 		if (Application.loadedLevelName == "Scene2" || Application.loadedLevelName == "Scene4") {
-			// chk2 keeps the "one target remaining" callout to a single play per load.
-			if (!chk2 && GameObject.FindGameObjectsWithTag ("EnemyJet").Length == 1) {
+			// The "one target remaining" callout plays once per load.
+			if (!oneRemainingScheduled && GameObject.FindGameObjectsWithTag ("EnemyJet").Length == 1) {
 				Invoke ("OneRemaining", 2.1f);
-				chk2 = true;
+				oneRemainingScheduled = true;
 			}
 		}
 
 		//MISSIONCOMPLETE
 		if (Application.loadedLevelName == "Scene3d 1" && JetController.Landed && Player.GetComponent<JetController> ().sp < 10f) {
-				// No success while the fail screen or a shop bundle is open, and flag blocks
-				// repeat runs.
-				if (!GameObject.FindGameObjectWithTag ("EnemyBase") && !MF.activeInHierarchy && !flag && !MissileBundle.activeInHierarchy && !GMissileBundle.activeInHierarchy) {
+				// No success while the fail screen or a shop bundle is open, nor after an outcome.
+				if (!GameObject.FindGameObjectWithTag ("EnemyBase") && !MF.activeInHierarchy && !outcomeDecided && !MissileBundle.activeInHierarchy && !GMissileBundle.activeInHierarchy) {
 					MComp = true;
 
 					// If a MissionComplete object exists, the panel waits 4 seconds for dialg;
@@ -115,7 +114,7 @@ public class gui1 : MonoBehaviour {
 						MC.SetActive (true);
 						TopBar.SetActive (false);
 					}
-					flag = true;
+					outcomeDecided = true;
 					if (Application.loadedLevelName == "Scene1d 1") {
 						// Unlocks only raise the stored level and never lower it; an unset key
 						// counts as 1.
@@ -163,7 +162,7 @@ public class gui1 : MonoBehaviour {
 					}
 				}
 		} 
-		else if (!GameObject.FindGameObjectWithTag ("EnemyJet") && (GameObject.FindGameObjectWithTag ("Player") != null) && !MF.activeInHierarchy && !flag && !MissileBundle.activeInHierarchy && !GMissileBundle.activeInHierarchy) {
+		else if (!GameObject.FindGameObjectWithTag ("EnemyJet") && (GameObject.FindGameObjectWithTag ("Player") != null) && !MF.activeInHierarchy && !outcomeDecided && !MissileBundle.activeInHierarchy && !GMissileBundle.activeInHierarchy) {
 			MComp = true;
 
 			if (GameObject.FindGameObjectWithTag ("MissionComplete") != null) {
@@ -173,7 +172,7 @@ public class gui1 : MonoBehaviour {
 				MC.SetActive (true);
 				TopBar.SetActive (false);
 			}
-			flag = true;
+			outcomeDecided = true;
 			if (Application.loadedLevelName == "Scene1d 1") {
 				if (PlayerPrefs.GetInt ("UnLockedLevel", 1) < 2) {
 					PlayerPrefs.SetInt ("UnLockedLevel", 2);
@@ -221,35 +220,35 @@ public class gui1 : MonoBehaviour {
 				PlayerPrefs.SetFloat ("star9", gameObject.GetComponent<Timer> ().RemainingTime / gameObject.GetComponent<Timer> ().gameTime);
 			}
 		} 
-		else if (GameObject.FindGameObjectWithTag ("Player") == null && GameObject.FindGameObjectWithTag ("Player") == null && !MComp) 
+		else if (GameObject.FindGameObjectWithTag ("Player") == null && !MComp) 
 		{
 			MFail = true;
 
 			TopBar.SetActive(false);
 
-			// chk makes the failure sound and screen scheduling happen once.
-			if (!chk) {
+			// The failure sound and screen are scheduled once.
+			if (!failScheduled) {
 				Invoke ("MFsound", 4);
-				chk = true;
+				failScheduled = true;
 			}
 
-			flag = true;
+			outcomeDecided = true;
 		}
 
 		// if timer is over Mission Fail
 		if (gameObject.GetComponent<Timer> ().RemainingTime <= 0 || GameObject.FindGameObjectWithTag ("Player") == null) 
 		{
-			if (!MC.activeInHierarchy && !flag && !MissileBundle.activeInHierarchy && !GMissileBundle.activeInHierarchy && !p) {
+			if (!MC.activeInHierarchy && !outcomeDecided && !MissileBundle.activeInHierarchy && !GMissileBundle.activeInHierarchy && !p) {
 			MFail = true;
 			
 			TopBar.SetActive(false);
 			
-			if (!chk) {
+			if (!failScheduled) {
 				Invoke ("MFsound", 4);
-				chk = true;
+				failScheduled = true;
 			}
 			
-			flag = true;
+			outcomeDecided = true;
 			}
 		}
 
@@ -297,9 +296,9 @@ public class gui1 : MonoBehaviour {
 				print ("close22");
 				gameObject.GetComponent<Booster1> ().HideBoosterBundle ();
 			}
-			else if(p && Pchk) {
+			else if(p && pauseSettled) {
 				unpause ();
-				Pchk = false;
+				pauseSettled = false;
 			}
 			else if (!p) {
 				// The gauge camera mode is forced back before pausing.
@@ -421,7 +420,7 @@ public class gui1 : MonoBehaviour {
 	void timeStop ()
     {
 		Time.timeScale = 0;
-		Pchk = true;
+		pauseSettled = true;
 	}
 
 	public void unpause(){
@@ -465,7 +464,7 @@ public class gui1 : MonoBehaviour {
 	public void FireGMissile() {
 
 		// Fire and shop opening are limited to one per 1.5 s.
-		if (Time.time > t + 1.5f)
+		if (Time.time > lastGuidedFire + 1.5f)
         {
             if (GuidedMissile.Ammo > 0)
             {
@@ -495,7 +494,7 @@ public class gui1 : MonoBehaviour {
                 GuidedFire.image.color = new Vector4(GuidedFire.image.color.r, GuidedFire.image.color.g, GuidedFire.image.color.b, 0.5f);
             }
 
-            t = Time.time;
+            lastGuidedFire = Time.time;
             print(GuidedMissile.Ammo);
         }
 		print ("IN PREFS:  " + PlayerPrefs.GetInt ("guidedmissile"));
