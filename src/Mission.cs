@@ -7,7 +7,7 @@ using System.Collections;
 public class Mission : MonoBehaviour
 {
 	public Animator Canopy;
-	private bool chk;
+	private bool canopyClosed;
 
 	// Use this for initialization
 	void Awake()
@@ -19,19 +19,17 @@ public class Mission : MonoBehaviour
 	}
 	
 	// Update is called once per frame
-	AsyncOperation asyncvar;
+	AsyncOperation stageLoad;
 	public Transform bar;
 	public AudioClip ButtonClick, CanopyDownSound;
 
 	void Update()
 	{
-		if (asyncvar != null)
+		if (stageLoad != null)
 		{
 			// Progress reaches only 0.9 until activation, so doubling gives an x scale near 1.8 at
 			// that point.
-			double v = (asyncvar.progress) * 2;
-
-			bar.localScale = new Vector3((float)v, bar.localScale.y, bar.localScale.z);
+			bar.localScale = new Vector3(stageLoad.progress * 2, bar.localScale.y, bar.localScale.z);
 		}
 	}
 
@@ -51,8 +49,8 @@ public class Mission : MonoBehaviour
 	public void Load()
 	{
 
-		asyncvar = Application.LoadLevelAsync(PlayerPrefs.GetString("level", string.Empty));
-		StartCoroutine(Lod());
+		stageLoad = Application.LoadLevelAsync(PlayerPrefs.GetString("level", string.Empty));
+		StartCoroutine(WaitForLoad());
 	}
 
 
@@ -61,7 +59,7 @@ public class Mission : MonoBehaviour
 
 		// Only the first press acts, so repeated taps cannot queue several loads or replay the
 		// sounds.
-		if (!chk)
+		if (!canopyClosed)
 		{
 			AudioSource.PlayClipAtPoint(ButtonClick, Camera.main.transform.position, PlayerPrefs.GetFloat("sound"));
 			AudioSource.PlayClipAtPoint(CanopyDownSound, Camera.main.transform.position, PlayerPrefs.GetFloat("sound"));
@@ -73,15 +71,15 @@ public class Mission : MonoBehaviour
 			// The five second delay gives the canopy animation time to play before the stage load
 			// starts.
 			Invoke("Load", 5f);
-			chk = true;
+			canopyClosed = true;
 
 		}
 	}
 
-	IEnumerator Lod()
+	IEnumerator WaitForLoad()
 	{
 
-		yield return asyncvar;
+		yield return stageLoad;
 
 	}
 }

@@ -8,12 +8,12 @@ using UnityEngine.UI;
 public class Mission2 : MonoBehaviour
 {
 	public Animator Canopy;
-	private bool chk;
+	private bool canopyClosed;
 
 	// Use this for initialization
 	void Awake()
 	{
-		chk1 = false;
+		loadStarted = false;
 	}
 
 	void Start()
@@ -24,24 +24,22 @@ public class Mission2 : MonoBehaviour
 	}
 	
 	// Update is called once per frame
-	AsyncOperation asyncvar;
+	AsyncOperation stageLoad;
 	public Transform bar;
 	public AudioClip ButtonClick, CanopyDownSound;
-	bool chk1;
+	bool loadStarted;
 	public Image fillbar;
 	public GameObject loadingbar;
 
 	void Update()
 	{
-		if (asyncvar != null)
+		if (stageLoad != null)
 		{
 			// The loading bar is shown only once a load exists, since Start hides it.
 			loadingbar.SetActive(true);
-			double v = (asyncvar.progress) * 2;
-			// Doubling and halving cancel, so the fill equals progress; for example, 0.45 fills 45
-			// percent.
-			fillbar.fillAmount = (float)v / 2;
-			print((float)v / 2 + "dhfdhsafgajlhgkjd");
+			// The fill equals progress; for example, 0.45 fills 45 percent.
+			fillbar.fillAmount = stageLoad.progress;
+			print(stageLoad.progress + "dhfdhsafgajlhgkjd");
 		}
 	}
 
@@ -56,7 +54,7 @@ public class Mission2 : MonoBehaviour
 
 			textComp.text += letter;
 			if (typeSound1)
-				AudioSource.PlayClipAtPoint(typeSound1, new Vector3(0, 0, 0));
+				AudioSource.PlayClipAtPoint(typeSound1, Vector3.zero);
 			// Waits one frame and then letterPause seconds, so each letter takes a little longer
 			// than the pause.
 			yield return 0;
@@ -88,14 +86,14 @@ public class Mission2 : MonoBehaviour
 	public void Load()
 	{
 		// Guards against a second async load if Load is invoked again.
-		if (!chk1)
+		if (!loadStarted)
 
 		{
 			// With no stored level the name is empty, the same as what GetString returns when the
 			// key is missing.
-			asyncvar = Application.LoadLevelAsync(PlayerPrefs.GetString("level", string.Empty));
-			StartCoroutine(Lod());
-			chk1 = true;
+			stageLoad = Application.LoadLevelAsync(PlayerPrefs.GetString("level", string.Empty));
+			StartCoroutine(WaitForLoad());
+			loadStarted = true;
 		}
 	}
 
@@ -103,7 +101,7 @@ public class Mission2 : MonoBehaviour
 	public void canopyDown()
 	{
 
-		if (!chk)
+		if (!canopyClosed)
 		{
 			AudioSource.PlayClipAtPoint(ButtonClick, Camera.main.transform.position, PlayerPrefs.GetFloat("sound"));
 			AudioSource.PlayClipAtPoint(CanopyDownSound, Camera.main.transform.position, PlayerPrefs.GetFloat("sound"));
@@ -117,15 +115,15 @@ public class Mission2 : MonoBehaviour
 			// A shorter delay than in Mission; the canopy animation keeps running while the load
 			// proceeds.
 			Invoke("Load", 0.5f);
-			chk = true;
+			canopyClosed = true;
 
 		}
 	}
 
-	IEnumerator Lod()
+	IEnumerator WaitForLoad()
 	{
 
-		yield return asyncvar;
+		yield return stageLoad;
 
 	}
 }

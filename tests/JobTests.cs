@@ -27,7 +27,7 @@ public class JobTests
 	static GameObject Go(string name) => Engine.objects.First(g => g.name == name);
 	static bool Exists(string name) => Engine.objects.Any(g => g.name == name);
 	static T Of<T>(string name) => Go(name).GetComponent<T>();
-	static float Progress<T>(string name) => ((AsyncOperation)typeof(T).GetField("asyncvar", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Of<T>(name))).progress;
+	static float Progress<T>(string name) => ((AsyncOperation)typeof(T).GetField("stageLoad", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Of<T>(name))).progress;
 	static string Scene => Application.loadedLevelName;
 
 	[Fact]
