@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class MissionNew : MonoBehaviour
 {
 	public GameObject Tracker;
-	static string temp;
+	static string chosenMission;
 	public Button Play;
 	public Sprite Unlocked;
 	public AudioSource ad;
@@ -25,14 +25,14 @@ public class MissionNew : MonoBehaviour
 		// The saved progress defaults to 1, so a fresh save shows only the first mission.
 		if (PlayerPrefs.GetInt("UnLockedLevel", 1) == 1)
 		{
-			temp = "1";
+			chosenMission = "1";
 			// Map markers are found by the names "1" to "9", which must exist in the scene.
 			Tracker.GetComponent<SmoothFollow2D1>().target = GameObject.Find("1").transform;
 
 		}
 		else if (PlayerPrefs.GetInt("UnLockedLevel", 1) == 2)
 		{
-			temp = "2";
+			chosenMission = "2";
 			// From mission 2 on, the play button and Locker are shown as unlocked.
 			Locker.SetActive(false);
 			Tracker.GetComponent<SmoothFollow2D1>().target = GameObject.Find("2").transform;
@@ -42,7 +42,7 @@ public class MissionNew : MonoBehaviour
 		}
 		else if (PlayerPrefs.GetInt("UnLockedLevel", 1) == 3)
 		{
-			temp = "3";
+			chosenMission = "3";
 			Lock2.SetActive(false);
 			level3Lock.SetActive(false);
 			Locker.SetActive(false);
@@ -51,7 +51,7 @@ public class MissionNew : MonoBehaviour
 		}
 		else if (PlayerPrefs.GetInt("UnLockedLevel", 1) == 4)
 		{
-			temp = "4";
+			chosenMission = "4";
 			Lock2.SetActive(false);
 			level3Lock.SetActive(false);
 			Locker.SetActive(false);
@@ -61,7 +61,7 @@ public class MissionNew : MonoBehaviour
 		}
 		else if (PlayerPrefs.GetInt("UnLockedLevel", 1) == 5)
 		{
-			temp = "5";
+			chosenMission = "5";
 			Lock2.SetActive(false);
 			level3Lock.SetActive(false);
 			Locker.SetActive(false);
@@ -72,7 +72,7 @@ public class MissionNew : MonoBehaviour
 		}
 		else if (PlayerPrefs.GetInt("UnLockedLevel", 1) == 6)
 		{
-			temp = "6";
+			chosenMission = "6";
 			Lock2.SetActive(false);
 			level3Lock.SetActive(false);
 			Locker.SetActive(false);
@@ -84,7 +84,7 @@ public class MissionNew : MonoBehaviour
 		}
 		else if (PlayerPrefs.GetInt("UnLockedLevel", 1) == 7)
 		{
-			temp = "7";
+			chosenMission = "7";
 			Lock2.SetActive(false);
 			level3Lock.SetActive(false);
 			Locker.SetActive(false);
@@ -97,7 +97,7 @@ public class MissionNew : MonoBehaviour
 		}
 		else if (PlayerPrefs.GetInt("UnLockedLevel", 1) == 8)
 		{
-			temp = "8";
+			chosenMission = "8";
 			Lock2.SetActive(false);
 			level3Lock.SetActive(false);
 			Locker.SetActive(false);
@@ -111,7 +111,7 @@ public class MissionNew : MonoBehaviour
 		}
 		else if (PlayerPrefs.GetInt("UnLockedLevel", 1) >= 9)
 		{
-			temp = "9";
+			chosenMission = "9";
 			Lock2.SetActive(false);
 			level3Lock.SetActive(false);
 			Locker.SetActive(false);
@@ -141,11 +141,10 @@ public class MissionNew : MonoBehaviour
 		// The object name is used as the mission key for this marker.
 		if (name != null)
 		{
-			temp = name;
+			chosenMission = name;
 			print(name);
 
-			// The stage opens two seconds after the tap, using the temp value present at that
-			// moment.
+			// The stage opens two seconds after the tap, for the mission chosen at that moment.
 			Invoke("load", 2);
 			ad.Play();
 
@@ -153,13 +152,13 @@ public class MissionNew : MonoBehaviour
 		Tracker.GetComponent<SmoothFollow2D1>().target = gameObject.transform;
 		// Mission 1 is always playable; for the other missions only mission 2 updates the play
 		// sprite here.
-		if (temp == "1")
+		if (chosenMission == "1")
 		{
 
 			Play.image.sprite = Unlocked;
 
 		}
-		else if (temp == "2" && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 2)
+		else if (chosenMission == "2" && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 2)
 		{
 			print("Marlow");
 			Play.image.sprite = Unlocked;
@@ -173,49 +172,49 @@ public class MissionNew : MonoBehaviour
 
 		// Each mission maps to a fixed stage scene and needs saved progress of at least its
 		// number; mission 1 never does.
-		if (temp == "1")
+		if (chosenMission == "1")
 		{
 			PlayerPrefs.SetString("level", "Scene1d 1");
 			// Every stage goes through the "mission2" loading scene, which reads the stored
 			// "level" key.
 			Application.LoadLevel("mission2");
 		}
-		else if ((temp == "2") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 2)
+		else if ((chosenMission == "2") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 2)
 		{
 			PlayerPrefs.SetString("level", "Scene1d");
 			Application.LoadLevel("mission2");
 		}
-		else if ((temp == "3") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 3)
+		else if ((chosenMission == "3") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 3)
 		{
 			PlayerPrefs.SetString("level", "Scene2d");
 			Application.LoadLevel("mission2");
 		}
-		else if ((temp == "4") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 4)
+		else if ((chosenMission == "4") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 4)
 		{
 			PlayerPrefs.SetString("level", "Scene3d");
 			Application.LoadLevel("mission2");
 		}
-		else if ((temp == "5") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 5)
+		else if ((chosenMission == "5") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 5)
 		{
 			PlayerPrefs.SetString("level", "Scene3d 2");
 			Application.LoadLevel("mission2");
 		}
-		else if ((temp == "6") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 6)
+		else if ((chosenMission == "6") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 6)
 		{
 			PlayerPrefs.SetString("level", "Scene5d");
 			Application.LoadLevel("mission2");
 		}
-		else if ((temp == "7") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 7)
+		else if ((chosenMission == "7") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 7)
 		{
 			PlayerPrefs.SetString("level", "Scene5d 2");
 			Application.LoadLevel("mission2");
 		}
-		else if ((temp == "8") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 8)
+		else if ((chosenMission == "8") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 8)
 		{
 			PlayerPrefs.SetString("level", "Scene5d 5");
 			Application.LoadLevel("mission2");
 		}
-		else if ((temp == "9") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 9)
+		else if ((chosenMission == "9") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 9)
 		{
 			PlayerPrefs.SetString("level", "Scene5d 7");
 			Application.LoadLevel("mission2");

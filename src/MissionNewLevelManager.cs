@@ -9,7 +9,7 @@ public class MissionNewLevelManager : MonoBehaviour
 {
 	public GameObject Pointer;
 	public GameObject Tracker;
-	static string temp;
+	static string chosenMission;
 	public Button Play;
 	public GameObject LockIM;
 	public Sprite Unlocked;
@@ -135,7 +135,7 @@ public class MissionNewLevelManager : MonoBehaviour
 	{
 		if (name != null)
 		{
-			temp = name;
+			chosenMission = name;
 			print(name);
 
 			Invoke("load", 2);
@@ -146,37 +146,37 @@ public class MissionNewLevelManager : MonoBehaviour
 		Pointer.GetComponent<SmoothFollow2D1>().target = gameObject.transform;
 		Tracker.GetComponent<SmoothFollow2D1>().target = gameObject.transform;
 		// A mission shows as unlocked once saved progress reaches its number; mission 1 always.
-		if (temp == "1")
+		if (chosenMission == "1")
 		{
 			Play.image.sprite = Unlocked;
 			LockIM.SetActive(false);
 
 		}
-		else if ((temp == "2") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 2)
+		else if ((chosenMission == "2") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 2)
 		{
 			Play.image.sprite = Unlocked;
 			LockIM.SetActive(false);
 
 		}
-		else if ((temp == "3") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 3)
+		else if ((chosenMission == "3") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 3)
 		{
 			Play.image.sprite = Unlocked;
 			LockIM.SetActive(false);
 
 		}
-		else if ((temp == "4") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 4)
+		else if ((chosenMission == "4") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 4)
 		{
 			Play.image.sprite = Unlocked;
 			LockIM.SetActive(false);
 
 		}
-		else if ((temp == "5") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 5)
+		else if ((chosenMission == "5") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 5)
 		{
 			Play.image.sprite = Unlocked;
 			LockIM.SetActive(false);
 
 		}
-		else if ((temp == "6") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 6)
+		else if ((chosenMission == "6") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 6)
 		{
 			Play.image.sprite = Unlocked;
 			LockIM.SetActive(false);
@@ -195,32 +195,32 @@ public class MissionNewLevelManager : MonoBehaviour
 
 		// Unlike MissionNew, mission 1 here maps to "Scene1d" and each later mission shifts by one
 		// scene.
-		if (temp == "1")
+		if (chosenMission == "1")
 		{
 			PlayerPrefs.SetString("level", "Scene1d");
 			Application.LoadLevel("mission2");
 		}
-		else if ((temp == "2") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 2)
+		else if ((chosenMission == "2") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 2)
 		{
 			PlayerPrefs.SetString("level", "Scene2d");
 			Application.LoadLevel("mission2");
 		}
-		else if ((temp == "3") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 3)
+		else if ((chosenMission == "3") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 3)
 		{
 			PlayerPrefs.SetString("level", "Scene3d");
 			Application.LoadLevel("mission2");
 		}
-		else if ((temp == "4") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 4)
+		else if ((chosenMission == "4") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 4)
 		{
 			PlayerPrefs.SetString("level", "Scene3d 2");
 			Application.LoadLevel("mission2");
 		}
-		else if ((temp == "5") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 5)
+		else if ((chosenMission == "5") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 5)
 		{
 			PlayerPrefs.SetString("level", "Scene5d");
 			Application.LoadLevel("mission2");
 		}
-		else if ((temp == "6") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 6)
+		else if ((chosenMission == "6") && PlayerPrefs.GetInt("UnLockedLevel", 0) >= 6)
 		{
 			PlayerPrefs.SetString("level", "Scene5d 2");
 			Application.LoadLevel("mission2");

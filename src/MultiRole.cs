@@ -13,11 +13,11 @@ public class MultiRole : MonoBehaviour
 		// screen.
 		TouchHandler.stimulateMouseTouches = true;
 
-		TouchHandler.SharedHandler().onTouchesBegin += Begin4;
-		TouchHandler.SharedHandler().onTouchesEnded += Ended4;
-		TouchHandler.SharedHandler().onTouchesCancelled += Cancelled4;
-		TouchHandler.SharedHandler().onTouchesMoved += Moved4;
-		TouchHandler.SharedHandler().onTouchesStationary += Stationary4;
+		TouchHandler.SharedHandler().onTouchesBegin += TouchBegan;
+		TouchHandler.SharedHandler().onTouchesEnded += TouchEnded;
+		TouchHandler.SharedHandler().onTouchesCancelled += TouchCancelled;
+		TouchHandler.SharedHandler().onTouchesMoved += TouchMoved;
+		TouchHandler.SharedHandler().onTouchesStationary += TouchStationary;
 	}
 
 	void Update()
@@ -25,7 +25,7 @@ public class MultiRole : MonoBehaviour
 		
 	}
 
-	void Begin4(int fid, Vector2 pos)
+	void TouchBegan(int fid, Vector2 pos)
 	{
 		// Any begin, end, cancel or pause of a touch clears the summed distance, so a swipe must
 		// be one unbroken drag.
@@ -34,19 +34,19 @@ public class MultiRole : MonoBehaviour
 		Previous = pos;
 	}
 
-	void Ended4(int fid, Vector2 pos)
+	void TouchEnded(int fid, Vector2 pos)
 	{
 		Mag = Vector2.zero;
 
 	}
 
-	void Cancelled4(int fid, Vector2 pos)
+	void TouchCancelled(int fid, Vector2 pos)
 	{
 
 		Mag = Vector2.zero;
 	}
 
-	void Moved4(int fid, Vector2 pos)
+	void TouchMoved(int fid, Vector2 pos)
 	{
 
 		if (Input.GetButton("Fire1"))
@@ -68,7 +68,7 @@ public class MultiRole : MonoBehaviour
 		}
 	}
 
-	void Stationary4(int fid, Vector2 pos)
+	void TouchStationary(int fid, Vector2 pos)
 	{
 		
 		Mag = Vector2.zero;
@@ -79,11 +79,11 @@ public class MultiRole : MonoBehaviour
 	/// </summary>
 	void OnDestroy()
 	{
-		TouchHandler.SharedHandler().onTouchesBegin -= Begin4;
-		TouchHandler.SharedHandler().onTouchesEnded -= Ended4;
-		TouchHandler.SharedHandler().onTouchesCancelled -= Cancelled4;
-		TouchHandler.SharedHandler().onTouchesMoved -= Moved4;
-		TouchHandler.SharedHandler().onTouchesStationary -= Stationary4;
+		TouchHandler.SharedHandler().onTouchesBegin -= TouchBegan;
+		TouchHandler.SharedHandler().onTouchesEnded -= TouchEnded;
+		TouchHandler.SharedHandler().onTouchesCancelled -= TouchCancelled;
+		TouchHandler.SharedHandler().onTouchesMoved -= TouchMoved;
+		TouchHandler.SharedHandler().onTouchesStationary -= TouchStationary;
 
 	}
 }

@@ -7,7 +7,7 @@ public class MusicController : MonoBehaviour
 	void Awake()
 	{
 		// An unset "music" value returns 0, which mutes the source.
-		GetComponent<AudioSource>().volume = (float)PlayerPrefs.GetFloat("music");
+		GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("music");
 	}
 
 	void Start()

@@ -24,14 +24,14 @@ public class missile : MonoBehaviour {
 		// A direct hit on a cube destroys only that cube.
 		if (col.gameObject.tag == "cub") {
 			ContactPoint contact = col.contacts [0];
-			GameObject temp = (GameObject)Instantiate (maxExplosion, contact.point, transform.rotation);
+			GameObject explosion = (GameObject)Instantiate (maxExplosion, contact.point, transform.rotation);
 			Destroy (col.gameObject);
 			Destroy (gameObject);
-			Destroy (temp, 1f);
+			Destroy (explosion, 1f);
 		}
 		else if (col.gameObject.tag != "arms") {
 			ContactPoint contact = col.contacts [0];
-			GameObject temp = (GameObject)Instantiate (maxExplosion, contact.point, transform.rotation);
+			GameObject explosion = (GameObject)Instantiate (maxExplosion, contact.point, transform.rotation);
 
 			
 			for (int i = 0; i < cubes.Length; i++) {
@@ -47,13 +47,13 @@ public class missile : MonoBehaviour {
 				}
 				
 			}
-			Destroy (temp, 1f);
+			Destroy (explosion, 1f);
 			Destroy (gameObject);
 		}
 	}
 
 	void FinalExplosion () {
-		GameObject temp = (GameObject) Instantiate(maxExplosion, transform.position, transform.rotation);
-		Destroy (temp, 1f);
+		GameObject explosion = (GameObject) Instantiate(maxExplosion, transform.position, transform.rotation);
+		Destroy (explosion, 1f);
 	}
 }

@@ -7,7 +7,7 @@ public class translation : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// The roll animation starts 2 seconds after spawn.
-		Invoke ("a",2);
+		Invoke ("StartRoll",2);
 	}
 	
 	// Update is called once per frame
@@ -15,7 +15,7 @@ public class translation : MonoBehaviour {
 		// Moves forward at 50 units per second in local space.
 		transform.Translate (Vector3.forward * Time.deltaTime*50);
 	}
-	void a() {
+	void StartRoll() {
 		x.SetBool ("Multiroling", true);
 	}
 }
